@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class GizmoObject : MonoBehaviour {
+
+	public Color GColor = Color.white;	//Color of Gizmo Object . . .
+	public float GSize = 1f;	//Size of Gizmo Object . . .
+
+	void OnDrawGizmos()
+	{
+		Gizmos.color = GColor;	//Setting Color Of Gizmo Object . . .
+				
+		//Align The Child Position To Look Properly . . .
+		Vector3 ChildPosition = transform.TransformDirection (Vector3.forward) / 2;
+		
+		// The ray is drawn before the matrix is set, so it uses world space.
+		Gizmos.DrawRay(transform.position, ChildPosition);	//Making a Line Which Shows it's Direction . . .
+	
+	//A Matrix having the Size , Position and Rotation which will be manged in Script . . .	
+	Matrix4x4 Rotater = Matrix4x4.TRS(transform.position, transform.rotation , Vector3.one * GSize);	
+		Gizmos.matrix = Rotater;	//Setting the Matrix . . .
+		
+		Gizmos.DrawCube (Vector3.zero, Vector3.one * GSize);	//Setting up the size of cube . . .
+	}
+}
