@@ -424,6 +424,7 @@ public class MenuManager : MonoBehaviour
 	public void Next3Function()
 	{
 		Next3.SetActive (false);
+		Back1.SetActive (false);
 		Back2.SetActive (true);
 		Car2.SetActive (false); 
 		Car3.SetActive (true);

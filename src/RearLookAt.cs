@@ -6,9 +6,9 @@ public class RearLookAt : MonoBehaviour {
 
 	void Update()
 	{
-		// This is the direction from the target to this object, so the rotation faces away from
-		// the target. Both positions are local, each in its own parent's space.
-		Vector3 targetDirection =  transform.localPosition - target.localPosition;
+		// This is the direction from this object to the target, so the rotation faces the
+		// target. Both positions are local, each in its own parent's space.
+		Vector3 targetDirection =  target.localPosition - transform.localPosition;
 		
 		// The position field is added as an offset to that direction.
 		Quaternion newRotation = Quaternion.LookRotation (targetDirection + position);
