@@ -83,7 +83,7 @@ public class GameTests : Player {
 	}
 
 	[Fact]
-	public void RestartNextAndMainMenuLeaveTheGame () {
+	public void RestartReloadsAtFullSpeedAndMainMenuOpensTheMainPanel () {
 		Game (1);
 		Run ("CarColliderScript.OnTriggerEnter GameOver", "GameManager.Restart", "wait 0.02");
 		Assert.Equal (2, Engine.Scene);
@@ -93,10 +93,6 @@ public class GameTests : Player {
 		Assert.Contains ("Ad: StartApp shown", Run ("GameManager.MainMenu", "wait 0.02"));
 		Assert.Equal (1, Engine.Scene);
 		AssertShown ("GamePanal", "CarSelectionPanal");
-
-		Run ("MenuManager.Stage1", "wait 0.02");
-		Assert.Contains ("Ad: StartApp shown", Run ("GameManager.Next", "wait 0.02"));
-		AssertShown ("CarSelectionPanal", "GamePanal");
 	}
 
 	[Fact]

@@ -31,7 +31,7 @@ public class MenuTests : Player {
 	[Fact]
 	public void AfterTheGamesNextTheMenuOpensOnCarSelectionOnce () {
 		Game (1);
-		Run ("GameManager.Next", "wait 0.02");
+		Assert.Contains ("Ad: StartApp shown", Run ("GameManager.Next", "wait 0.02"));
 		Assert.Equal (1, Engine.Scene);
 		AssertShown ("CarSelectionPanal AllCars", "GamePanal");
 		Assert.Equal ("defaultBanner Native1", Slots ());

@@ -49,9 +49,10 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Calls a script's message method, private or public, if it has one.</summary>
-		public static object Send (Component target, string method, params object[] args) {
+		static void Send (Component target, string method) {
 			var found = target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return found == null ? null : found.Invoke (target, args);
+			if (found != null)
+				found.Invoke (target, null);
 		}
 
 		internal static Coroutine Start (IEnumerator routine) {
