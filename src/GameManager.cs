@@ -241,8 +241,10 @@ public class GameManager : MonoBehaviour {
 	IEnumerator DoSlow ()
 	{
 		yield return new WaitForSeconds(1);
-		// 0.02 runs the game at 1/50 speed rather than stopping it.
-		Time.timeScale = 0.02f;
+		// 0.02 runs the game at 1/50 speed rather than stopping it. A Resume within the second has
+		// hidden the pause panel, and then the speed is left alone.
+		if (PausePanal.activeSelf)
+			Time.timeScale = 0.02f;
 
 	}
 
@@ -255,7 +257,7 @@ public class GameManager : MonoBehaviour {
 
 		GamePanal.SetActive (true);
 		PausePanal.SetActive (false);
-		// Resume only restores full speed. It does not stop a DoSlow that is still waiting.
+		// Resume restores full speed. A DoSlow that is still waiting finds the pause panel hidden.
 		Time.timeScale = 1f;
 	}
 

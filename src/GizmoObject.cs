@@ -19,6 +19,6 @@ public class GizmoObject : MonoBehaviour {
 	Matrix4x4 Rotater = Matrix4x4.TRS(transform.position, transform.rotation , Vector3.one * GSize);	
 		Gizmos.matrix = Rotater;	//Setting the Matrix . . .
 		
-		Gizmos.DrawCube (Vector3.zero, Vector3.one * GSize);	//Setting up the size of cube . . .
+		Gizmos.DrawCube (Vector3.zero, Vector3.one);	//The matrix sets the size of cube . . .
 	}
 }

@@ -251,6 +251,7 @@ public class MenuManager : MonoBehaviour
 	IEnumerator ShowSpeed()
 	{
 		float Sn=0.00f;
+		int Car=CheckCarSelection;
 		if (CheckCarSelection == 1) 
 		{
 			Sn = 0.34f;
@@ -273,7 +274,7 @@ public class MenuManager : MonoBehaviour
 		}
 		// Because of the fixed step, the bar stops at the last multiple of 0.05 not above the
 		// target, give or take float error.
-		for(float i=0f;i<=Sn;)
+		for(float i=0f;i<=Sn && Car==CheckCarSelection;)
 		{
 			SpeedLimit.GetComponent<Image> ().fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
@@ -287,6 +288,7 @@ public class MenuManager : MonoBehaviour
 	IEnumerator ShowHandling()
 	{
 		float Hn=0.00f;
+		int Car=CheckCarSelection;
 		if (CheckCarSelection == 1) 
 		{
 			Hn = 0.24f;
@@ -307,7 +309,7 @@ public class MenuManager : MonoBehaviour
 		{
 			Hn = 0.60f;
 		}
-		for(float i=0f;i<=Hn;)
+		for(float i=0f;i<=Hn && Car==CheckCarSelection;)
 		{
 			HandlingLimit.GetComponent<Image> ().fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
@@ -321,6 +323,7 @@ public class MenuManager : MonoBehaviour
 	IEnumerator ShowBrake()
 	{
 		float Bn=0.00f;
+		int Car=CheckCarSelection;
 		if (CheckCarSelection == 1) 	
 		{
 			Bn = 0.40f;
@@ -341,7 +344,7 @@ public class MenuManager : MonoBehaviour
 		{
 			Bn = 0.50f;
 		}
-		for(float i=0f;i<=Bn;)
+		for(float i=0f;i<=Bn && Car==CheckCarSelection;)
 		{
 			BrakeLimit.GetComponent<Image> ().fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
@@ -355,6 +358,7 @@ public class MenuManager : MonoBehaviour
 	IEnumerator ShowNitroLimit()
 	{
 		float Nn=0.00f;
+		int Car=CheckCarSelection;
 		if (CheckCarSelection == 1) 	
 		{
 			Nn = 0.60f;
@@ -375,7 +379,7 @@ public class MenuManager : MonoBehaviour
 		{
 			Nn = 0.90f;
 		}
-		for(float i=0f;i<=Nn;)
+		for(float i=0f;i<=Nn && Car==CheckCarSelection;)
 		{
 			NitroLimit.GetComponent<Image> ().fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
@@ -388,7 +392,7 @@ public class MenuManager : MonoBehaviour
 
 	/// <summary>
 	/// Each arrow handler shows one car and only the arrows that lead to a neighbouring car, then
-	/// replays the bars. A bar started earlier may still be running and write over it.
+	/// replays the bars. A bar started earlier for another car stops at its next step.
 	/// </summary>
 	public void Back1Function()
 	{

@@ -27,6 +27,7 @@ public class StageClear : MonoBehaviour {
 	public GameObject CompletePanal;
 	public GameObject RateUsPanel;
 	private int CoinsCounter;
+	private bool Cleared;
 
 	public StageClear()
 	{
@@ -62,15 +63,16 @@ public class StageClear : MonoBehaviour {
 	IEnumerator Ruku()
 	{
 		yield return new WaitForSeconds(0.2f);
+		WatingFunction ();
 	}
 	/// <summary>
-	/// Every trigger by a Player-tagged collider runs this again, and each time it pays the reward
-	/// once more.
+	/// Only the first trigger by a Player-tagged collider clears the stage and pays the reward.
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
 
-		if (col.gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player" && !Cleared) {
+			Cleared = true;
 
 			GamePanal.SetActive (false);
 			admob.Admob.Instance().removeBanner("defaultBanner");
@@ -268,10 +270,8 @@ public class StageClear : MonoBehaviour {
 			}
 
 
-			// Ruku does nothing visible on its own; WatingFunction runs right away, without
-			// waiting for it.
+			// Ruku runs WatingFunction after 0.2 seconds.
 			StartCoroutine (Ruku ());
-			WatingFunction ();
 		}
 	}//On Trigger Method Here
 

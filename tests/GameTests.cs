@@ -80,6 +80,10 @@ public class GameTests : Player {
 		Assert.Equal ("defaultBanner", Slots ());
 		AssertShown ("GamePanal", "PausePanal");
 		Assert.Equal (1f, Time.timeScale);
+
+		// A Resume within the second keeps full speed.
+		Run ("GameManager.Pause", "wait 0.5", "GameManager.Resume", "wait 1");
+		Assert.Equal (1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -137,11 +141,15 @@ public class GameTests : Player {
 		Assert.Equal (12000, PlayerPrefs.GetInt ("Coins"));
 		Assert.Equal ("12000", Script<Text> ("Reward").text);
 		Assert.Equal (1, PlayerPrefs.GetInt ("L2"));
+
+		// A second trigger by the car pays nothing and shows no ad.
+		Assert.Empty (AdsShown (Run ("StageClear.OnTriggerEnter Player", "wait 0.2")));
+		Assert.Equal (12000, PlayerPrefs.GetInt ("Coins"));
 		Assert.All (new[] { "Car1", "Car2", "Car3" }, car => Assert.True (Script<Rigidbody> (car).isKinematic));
 		Assert.Equal (new Vector3 (200, 200, 200), Host.Find ("EndLight").transform.position);
 		AssertShown ("SecondaryCamera SecondaryCamera2 SecondaryCamera3 Atishbazi Atishbazi2 Atishbazi3", "MainCamera GamePanal RateUsPanel CompletePanal");
 
-		Run ("wait 2.9");
+		Run ("wait 2.8");
 		AssertShown ("", "CompletePanal");
 		Run ("wait 0.2");
 		AssertShown ("CompletePanal");
@@ -185,12 +193,14 @@ public class GameTests : Player {
 			["CarColliderScript.OnTriggerEnter GameOver"] = new[] { "Heyzap interstitial", "Heyzap video", "Unity Ads video", "AppLovin interstitial" },
 			["StageClear.OnTriggerEnter Player"] = new[] { "Unity Ads video", "AppLovin interstitial", "AdMob interstitial", "Heyzap interstitial", "Heyzap video" },
 		};
-		Game (1);
+		// A fresh game each time, as the finish clears a stage only once.
 		foreach (var order in orders) {
 			for (int first = 0; first < order.Value.Length; first++) {
+				Game (1);
 				Ready (order.Value.Skip (first));
 				Assert.Equal (new[] { order.Value[first] }, AdsShown (Run (order.Key)));
 			}
+			Game (1);
 			Ready (new string[0]);
 			Assert.Empty (AdsShown (Run (order.Key)));
 		}
@@ -232,6 +242,6 @@ public class GameTests : Player {
 		gizmo.transform.rotation = Quaternion.Euler (0, 90, 0);
 		var output = Run ("move GizmoObject 1 2 3", "GizmoObject.OnDrawGizmos");
 		Assert.Contains ("Gizmos: ray from (1, 2, 3) along (0.5, 0, 0) in RGBA(1, 0, 0, 1)", output);
-		Assert.Contains ("Gizmos: cube at (1, 2, 3) with edges (0, 0, -4) (0, 4, 0) (4, 0, 0) in RGBA(1, 0, 0, 1)", output);
+		Assert.Contains ("Gizmos: cube at (1, 2, 3) with edges (0, 0, -2) (0, 2, 0) (2, 0, 0) in RGBA(1, 0, 0, 1)", output);
 	}
 }
