@@ -71,7 +71,7 @@ public class MenuManager : MonoBehaviour
 	void Start () 
 	{
 		Advertisement.Initialize("UNITY_ADS_GAME_ID");
-		HeyzapAds.start("HEYZAP_PUBLISHER_ID", 0);
+		HeyzapAds.start("HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 		HZVideoAd.fetch();
 		HZInterstitialAd.fetch ();
 

@@ -38,7 +38,7 @@ public class StageClear : MonoBehaviour {
 	void Start () 
 	{
 		Advertisement.Initialize("UNITY_ADS_GAME_ID_2");
-		HeyzapAds.start("HEYZAP_PUBLISHER_ID", 0);
+		HeyzapAds.start("HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 		HZVideoAd.fetch();
 		HZInterstitialAd.fetch ();
 
