@@ -80,9 +80,9 @@ public class MenuManager : MonoBehaviour
 
 		// The Coins key reads as 0 when it has never been saved.
 		TotalCoins.text = "" + PlayerPrefs.GetInt ("Coins");
-		SpeedLimit.GetComponent<Image> ().fillAmount = 0.00f;
-		HandlingLimit.GetComponent<Image> ().fillAmount = 0.00f;
-		BrakeLimit.GetComponent<Image> ().fillAmount = 0.00f;
+		SpeedLimit.fillAmount = 0.00f;
+		HandlingLimit.fillAmount = 0.00f;
+		BrakeLimit.fillAmount = 0.00f;
 
 		Next2.SetActive (false);
 		Next3.SetActive (false);
@@ -276,7 +276,7 @@ public class MenuManager : MonoBehaviour
 		// target, give or take float error.
 		for(float i=0f;i<=Sn && Car==CheckCarSelection;)
 		{
-			SpeedLimit.GetComponent<Image> ().fillAmount = i;
+			SpeedLimit.fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
 			i=i+0.05f;
 		}
@@ -311,7 +311,7 @@ public class MenuManager : MonoBehaviour
 		}
 		for(float i=0f;i<=Hn && Car==CheckCarSelection;)
 		{
-			HandlingLimit.GetComponent<Image> ().fillAmount = i;
+			HandlingLimit.fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
 			i=i+0.05f;
 		}
@@ -346,7 +346,7 @@ public class MenuManager : MonoBehaviour
 		}
 		for(float i=0f;i<=Bn && Car==CheckCarSelection;)
 		{
-			BrakeLimit.GetComponent<Image> ().fillAmount = i;
+			BrakeLimit.fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
 			i=i+0.05f;
 		}
@@ -381,7 +381,7 @@ public class MenuManager : MonoBehaviour
 		}
 		for(float i=0f;i<=Nn && Car==CheckCarSelection;)
 		{
-			NitroLimit.GetComponent<Image> ().fillAmount = i;
+			NitroLimit.fillAmount = i;
 			yield return new WaitForSeconds(0.01f);
 			i=i+0.05f;
 		}

@@ -282,9 +282,9 @@ public class StageClear : MonoBehaviour {
 	void WatingFunction()
 	{
 		CheckComplete = 1;
-		Car1.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
-		Car2.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
-		Car3.GetComponent<Rigidbody>().GetComponent<Rigidbody>().isKinematic = true;
+		Car1.GetComponent<Rigidbody>().isKinematic = true;
+		Car2.GetComponent<Rigidbody>().isKinematic = true;
+		Car3.GetComponent<Rigidbody>().isKinematic = true;
 
 		// Moves the end light 200 units on each axis.
 		EndLight.transform.position = new Vector3(EndLight.transform.position.x + 200 , EndLight.transform.position.y + 200, EndLight.transform.position.z + 200);
