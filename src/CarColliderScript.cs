@@ -68,14 +68,14 @@ public class CarColliderScript : MonoBehaviour {
 			CheckHeliActive = 1;
 			// Each trigger starts its own timer. An earlier timer that is still running can set
 			// the mode back to 0 before a later one ends.
-			StartCoroutine( DestroyGameObject());
+			StartCoroutine( EndHeliMode());
 
 		}
 
 		if (col.gameObject.tag == "StillHeli") 
 		{
 			CheckHeliActive = 2;
-			StartCoroutine(DestroyGameObject());
+			StartCoroutine(EndHeliMode());
 		}
 
 		if(col.gameObject.tag=="GameOver")
@@ -120,7 +120,7 @@ public class CarColliderScript : MonoBehaviour {
 				}
 	}
 
-IEnumerator DestroyGameObject()
+IEnumerator EndHeliMode()
 	{
 		// The mode is read once, when the coroutine starts.
 		if(CheckHeliActive==2)

@@ -9,11 +9,11 @@ public class GizmoObject : MonoBehaviour {
 	{
 		Gizmos.color = GColor;	//Setting Color Of Gizmo Object . . .
 				
-		//Align The Child Position To Look Properly . . .
-		Vector3 ChildPosition = transform.TransformDirection (Vector3.forward) / 2;
+		//The Direction The Object Faces, Half A Unit Long . . .
+		Vector3 Direction = transform.TransformDirection (Vector3.forward) / 2;
 		
 		// The ray is drawn before the matrix is set, so it uses world space.
-		Gizmos.DrawRay(transform.position, ChildPosition);	//Making a Line Which Shows it's Direction . . .
+		Gizmos.DrawRay(transform.position, Direction);	//Making a Line Which Shows it's Direction . . .
 	
 	//A Matrix having the Size , Position and Rotation which will be manged in Script . . .	
 	Matrix4x4 Rotater = Matrix4x4.TRS(transform.position, transform.rotation , Vector3.one * GSize);	

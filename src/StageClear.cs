@@ -60,10 +60,10 @@ public class StageClear : MonoBehaviour {
 
 	}//Unity Start Method HERE
 
-	IEnumerator Ruku()
+	IEnumerator DelayEndSequence()
 	{
 		yield return new WaitForSeconds(0.2f);
-		WatingFunction ();
+		PlayEndSequence ();
 	}
 	/// <summary>
 	/// Only the first trigger by a Player-tagged collider clears the stage and pays the reward.
@@ -270,8 +270,8 @@ public class StageClear : MonoBehaviour {
 			}
 
 
-			// Ruku runs WatingFunction after 0.2 seconds.
-			StartCoroutine (Ruku ());
+			// The end sequence plays 0.2 seconds later.
+			StartCoroutine (DelayEndSequence ());
 		}
 	}//On Trigger Method Here
 
@@ -279,7 +279,7 @@ public class StageClear : MonoBehaviour {
 	/// Freezes all three cars, then swaps the main camera for the celebration cameras and effects.
 	/// The complete panel appears three seconds later.
 	/// </summary>
-	void WatingFunction()
+	void PlayEndSequence()
 	{
 		CheckComplete = 1;
 		Car1.GetComponent<Rigidbody>().isKinematic = true;
