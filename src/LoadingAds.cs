@@ -8,10 +8,6 @@ using System.Collections;
 public class LoadingAds : MonoBehaviour 
 {
 	public static int checkLoading = 0;
-	public LoadingAds()
-	{
-
-	}
 	void Start ()
 	{
 		 admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(480, 320),admob.AdPosition.TOP_LEFT,0, "ADMOB_NATIVE_LOADING_UNIT_ID", "Native4");	

@@ -4,10 +4,6 @@ using System.Collections;
 public class MenuCarRotating : MonoBehaviour 
 {
 	int checkwait;
-	public MenuCarRotating()
-	{
-
-	}
 	void Start () 
 	{
 	

@@ -4,11 +4,6 @@ public class PauseAnim : MonoBehaviour {
 
 	public Animator PauseAnimation;
 
-	public PauseAnim()
-	{
-
-	}
-
 	void Start () 
 	{
 		PauseAnimation = GetComponent<Animator>();

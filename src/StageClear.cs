@@ -29,11 +29,6 @@ public class StageClear : MonoBehaviour {
 	private int CoinsCounter;
 	private bool Cleared;
 
-	public StageClear()
-	{
-
-	}
-
 
 	void Start () 
 	{
